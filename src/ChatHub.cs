@@ -14,7 +14,7 @@ namespace Web_WhatsApp_Messenger
             if (wa != null && wa.ConnectionStatus == ApiBase.CONNECTION_STATUS.LOGGEDIN)
             {
                 wa.SendMessage(to, message);
-                Clients.All.notifyMessage(String.Format("{0}: {1}", to, message));
+                Clients.Caller.notifyMessage(String.Format("{0}: {1}", to, message));
             }
         }
 
